@@ -241,8 +241,8 @@ namespace GeneXus.Programs {
 			pr_default.close(4);
 			/* Using cursor P003I7 */
 			pr_default.execute(5);
-			// Rows come in history-sequence order, but the file name uses the pending sequence, so
-			// two rows that share company, date and pending sequence map to one file name.
+			// Rows come in history-sequence order, and each file is named by its row's history
+			// sequence, so two rows of one pending report give two files.
 			while ( (pr_default.getStatus(5) != 101) )
 			{
 				A1EmpresaId = P003I7_A1EmpresaId[0];
@@ -258,7 +258,7 @@ namespace GeneXus.Programs {
 				AV13FechaStr = GXt_char1;
 				// Pattern Rep_ruc_date_seq.xml, with the sequence trimmed from a width of 4, so
 				// sequence 3 gives "..._3.xml".
-				AV15archivo = "Rep_" + StringUtil.Trim( StringUtil.Str( A169EmpresaRUC, 12, 0)) + "_" + StringUtil.Trim( AV13FechaStr) + "_" + StringUtil.Trim( StringUtil.Str( A214ResumenPendienteSecuencia, 4, 0)) + ".xml";
+				AV15archivo = "Rep_" + StringUtil.Trim( StringUtil.Str( A169EmpresaRUC, 12, 0)) + "_" + StringUtil.Trim( AV13FechaStr) + "_" + StringUtil.Trim( StringUtil.Str( A215ResumenHisoricoSecuencia, 4, 0)) + ".xml";
 				AV19Archivoadjunto = AV14diranexo + "\\" + AV15archivo;
 				new prcgrabararchivo(context ).execute(  AV19Archivoadjunto,  A216ResumenHistoricoXML, out  AV11ErrorDescription, out  AV12error) ;
 				pr_default.readNext(5);

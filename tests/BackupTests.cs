@@ -24,7 +24,8 @@ public class BackupTests : IDisposable
 		"CFE_" + Ruc + "_20260305_111_A_45.xml: <cfe/>",
 		"ME_Sob_" + Ruc + "_20260307_9.xml: <ackcfe/>",
 		"M_Sob_" + Ruc + "_20260307_9.xml: <acksobre/>",
-		"Rep_" + Ruc + "_20260308_3.xml: <rep1/>",
+		"Rep_" + Ruc + "_20260308_1.xml: <rep1/>",
+		"Rep_" + Ruc + "_20260308_2.xml: <rep2/>",
 		"SobEE_" + Ruc + "_20260307_10.xml: <sobreee10/>",
 		"SobEE_" + Ruc + "_20260307_9.xml: <sobreee9/>",
 		"Sob_" + Ruc + "_20260306_7.xml: <sobre/>",
@@ -45,7 +46,9 @@ public class BackupTests : IDisposable
 		Run( "INSERT INTO `Sobre` VALUES (1, 7, '2026-03-06 09:30:00', @p0, @p1)", Ruc, "<sobre/>");
 		Run( "INSERT INTO `SobreEE` VALUES (1, @p0, '2026-03-07 08:00:00', @p1, @p2, @p3, @p4)", 9, Ruc, "<ackcfe/>", "<acksobre/>", "<sobreee9/>");
 		Run( "INSERT INTO `SobreEE` VALUES (1, @p0, '2026-03-07 08:00:00', @p1, @p2, @p3, @p4)", 10, Ruc, "", null, "<sobreee10/>");
+		// Two history rows of one pending report (same date and pending sequence 3).
 		Run( "INSERT INTO `ResumenHistorico` VALUES (1, @p0, '2026-03-08', 3, @p1, @p2)", 1, Ruc, "<rep1/>");
+		Run( "INSERT INTO `ResumenHistorico` VALUES (1, @p0, '2026-03-08', 3, @p1, @p2)", 2, Ruc, "<rep2/>");
 	}
 
 	public void Dispose()
