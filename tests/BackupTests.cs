@@ -106,4 +106,31 @@ public class BackupTests : IDisposable
 		Assert.Equal( 0, aprocesograbarsobresyreportesadisco.Main( new[] { "\\config:" + Settings( Database) }));
 		Assert.Equal( Expected.Select( file => file.StartsWith( "Sob_") ? "Sob_" + Ruc + "_20260306_7.xml: (folder)" : file), Backup());
 	}
+
+	[Fact]
+	public void ACallOnTheCallersContextLeavesItsConnectionOpen()
+	{
+		Config.ConfigFileName = Settings( Database);
+		GxContext context = new GxContext();
+		DataStoreUtil.LoadDataStores( context);
+		MySqlConnection connection = context.GetDataStore( "Default").Connection;
+		new aprocesograbarsobresyreportesadisco( context).execute();
+		Assert.Equal( Expected, Backup());
+		Assert.Equal( 1L, new MySqlCommand( "SELECT COUNT(*) FROM `Sobre`", connection).ExecuteScalar());
+	}
+
+	[Fact]
+	public void ASubmittedRunTakesTheCallersDataStoreAndWritesTheFiles()
+	{
+		// Only the caller's data store reaches the database; the settings file's does not.
+		Config.ConfigFileName = Settings( Unreachable);
+		GxContext context = new GxContext();
+		context.AddDataStore( new GxDataStore( "Default", Database));
+		new aprocesograbarsobresyreportesadisco( context).executeSubmit();
+		for ( int i = 0 ; i < 300 && !Backup().SequenceEqual( Expected) ; i++ )
+		{
+			Thread.Sleep( 100);
+		}
+		Assert.Equal( Expected, Backup());
+	}
 }
