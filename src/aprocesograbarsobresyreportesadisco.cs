@@ -309,7 +309,7 @@ namespace GeneXus.Programs {
 			A7FEIDDocFchEmis = DateTime.MinValue;
 			A5FEIDDocSerie = "";
 			A156FEXMLFirmadoSinSobre = "";
-			A2FEFechaAlta = (DateTime)(DateTime.MinValue);
+			A2FEFechaAlta = DateTime.MinValue;
 			AV13FechaStr = "";
 			AV15archivo = "";
 			AV19Archivoadjunto = "";
