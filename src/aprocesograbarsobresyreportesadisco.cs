@@ -110,11 +110,8 @@ namespace GeneXus.Programs {
 		void executePrivate( )
 		{
 			/*- Code for the Event: 'Start' (Output) -*/
-			GXt_char1 = AV14diranexo;
-			// Every target path below is built from this value; the out parameter is staged
-			// through GXt_char1.
-			new prcgetparm(context ).execute(  "DIR_RESPALDO_SOBRESYREPORTES", out  GXt_char1) ;
-			AV14diranexo = GXt_char1;
+			// Every target path below is built from this value.
+			new prcgetparm(context ).execute(  "DIR_RESPALDO_SOBRESYREPORTES", out  AV14diranexo) ;
 			/* Using cursor P003I2 */
 			pr_default.execute(0);
 			// Status 101 ends the loop, so an empty result set writes no files.
@@ -135,9 +132,7 @@ namespace GeneXus.Programs {
 				A2FEFechaAlta = P003I2_A2FEFechaAlta[0];
 				A3FECabId = P003I2_A3FECabId[0];
 				A169EmpresaRUC = P003I2_A169EmpresaRUC[0];
-				GXt_char1 = AV13FechaStr;
-				new prcconvertirfechadateastringnum(context ).execute(  A7FEIDDocFchEmis, out  GXt_char1) ;
-				AV13FechaStr = GXt_char1;
+				new prcconvertirfechadateastringnum(context ).execute(  A7FEIDDocFchEmis, out  AV13FechaStr) ;
 				// Pattern CFE_ruc_date_type_series_number.xml. Each numeric Str pads to its width
 				// and Trim removes the padding, so RUC 210000000012, type 111, series "A" and
 				// number 45 give "CFE_210000000012_<date>_111_A_45.xml".
@@ -164,9 +159,7 @@ namespace GeneXus.Programs {
 				A169EmpresaRUC = P003I3_A169EmpresaRUC[0];
 				A195SobreXMLGenerado = P003I3_A195SobreXMLGenerado[0];
 				A169EmpresaRUC = P003I3_A169EmpresaRUC[0];
-				GXt_char1 = AV13FechaStr;
-				new prcconvertirfechadateastringnum(context ).execute(  A193SobreFecha, out  GXt_char1) ;
-				AV13FechaStr = GXt_char1;
+				new prcconvertirfechadateastringnum(context ).execute(  A193SobreFecha, out  AV13FechaStr) ;
 				AV15archivo = "Sob_" + StringUtil.Trim( StringUtil.Str( A169EmpresaRUC, 12, 0)) + "_" + StringUtil.Trim( AV13FechaStr) + "_" + StringUtil.Trim( StringUtil.Str( A157SobreId, 10, 0)) + ".xml";
 				AV19Archivoadjunto = AV14diranexo + "\\" + AV15archivo;
 				new prcgrabararchivo(context ).execute(  AV19Archivoadjunto,  A195SobreXMLGenerado, out  AV11ErrorDescription, out  AV12error) ;
@@ -185,9 +178,7 @@ namespace GeneXus.Programs {
 				A245SobreEEACKCFE = P003I4_A245SobreEEACKCFE[0];
 				n245SobreEEACKCFE = P003I4_n245SobreEEACKCFE[0];
 				A169EmpresaRUC = P003I4_A169EmpresaRUC[0];
-				GXt_char1 = AV13FechaStr;
-				new prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  GXt_char1) ;
-				AV13FechaStr = GXt_char1;
+				new prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  AV13FechaStr) ;
 				// "ME_Sob_" and "M_Sob_" below both use the SobreEE id, so their different
 				// prefixes are all that keep the CFE acknowledgement apart from the envelope
 				// acknowledgement for the same row.
@@ -209,9 +200,7 @@ namespace GeneXus.Programs {
 				A244SobreEEACKSobre = P003I5_A244SobreEEACKSobre[0];
 				n244SobreEEACKSobre = P003I5_n244SobreEEACKSobre[0];
 				A169EmpresaRUC = P003I5_A169EmpresaRUC[0];
-				GXt_char1 = AV13FechaStr;
-				new prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  GXt_char1) ;
-				AV13FechaStr = GXt_char1;
+				new prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  AV13FechaStr) ;
 				AV15archivo = "M_Sob_" + StringUtil.Trim( StringUtil.Str( A169EmpresaRUC, 12, 0)) + "_" + StringUtil.Trim( AV13FechaStr) + "_" + StringUtil.Trim( StringUtil.Str( A236SobreEEId, 10, 0)) + ".xml";
 				AV19Archivoadjunto = AV14diranexo + "\\" + AV15archivo;
 				new prcgrabararchivo(context ).execute(  AV19Archivoadjunto,  A244SobreEEACKSobre, out  AV11ErrorDescription, out  AV12error) ;
@@ -230,9 +219,7 @@ namespace GeneXus.Programs {
 				A196SobreEEXMLGenerado = P003I6_A196SobreEEXMLGenerado[0];
 				n196SobreEEXMLGenerado = P003I6_n196SobreEEXMLGenerado[0];
 				A169EmpresaRUC = P003I6_A169EmpresaRUC[0];
-				GXt_char1 = AV13FechaStr;
-				new prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  GXt_char1) ;
-				AV13FechaStr = GXt_char1;
+				new prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  AV13FechaStr) ;
 				AV15archivo = "SobEE_" + StringUtil.Trim( StringUtil.Str( A169EmpresaRUC, 12, 0)) + "_" + StringUtil.Trim( AV13FechaStr) + "_" + StringUtil.Trim( StringUtil.Str( A236SobreEEId, 10, 0)) + ".xml";
 				AV19Archivoadjunto = AV14diranexo + "\\" + AV15archivo;
 				new prcgrabararchivo(context ).execute(  AV19Archivoadjunto,  A196SobreEEXMLGenerado, out  AV11ErrorDescription, out  AV12error) ;
@@ -253,9 +240,7 @@ namespace GeneXus.Programs {
 				A215ResumenHisoricoSecuencia = P003I7_A215ResumenHisoricoSecuencia[0];
 				A169EmpresaRUC = P003I7_A169EmpresaRUC[0];
 				A214ResumenPendienteSecuencia = P003I7_A214ResumenPendienteSecuencia[0];
-				GXt_char1 = AV13FechaStr;
-				new prcconvertirfechadateastringnum(context ).execute(  A212ResumenPendienteFecha, out  GXt_char1) ;
-				AV13FechaStr = GXt_char1;
+				new prcconvertirfechadateastringnum(context ).execute(  A212ResumenPendienteFecha, out  AV13FechaStr) ;
 				// Pattern Rep_ruc_date_seq.xml, with the sequence trimmed from a width of 4, so
 				// sequence 3 gives "..._3.xml".
 				AV15archivo = "Rep_" + StringUtil.Trim( StringUtil.Str( A169EmpresaRUC, 12, 0)) + "_" + StringUtil.Trim( AV13FechaStr) + "_" + StringUtil.Trim( StringUtil.Str( A215ResumenHisoricoSecuencia, 4, 0)) + ".xml";
@@ -354,7 +339,6 @@ namespace GeneXus.Programs {
 			P003I7_A215ResumenHisoricoSecuencia = new short[1] ;
 			A212ResumenPendienteFecha = DateTime.MinValue;
 			A216ResumenHistoricoXML = "";
-			GXt_char1 = "";
 			// The order of these groups must match the cursor numbers passed to execute(n) and the
 			// cases in getResults. The order inside each group must match the buf indices that
 			// case fills.
@@ -396,7 +380,6 @@ namespace GeneXus.Programs {
 		private long A157SobreId ;
 		private long A236SobreEEId ;
 		private string scmdbuf ;
-		private string GXt_char1 ;
 		private DateTime A7FEIDDocFchEmis ;
 		private DateTime A2FEFechaAlta ;
 		private DateTime A193SobreFecha ;
