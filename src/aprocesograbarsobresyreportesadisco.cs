@@ -131,7 +131,6 @@ namespace GeneXus.Programs {
 				n156FEXMLFirmadoSinSobre = P003I2_n156FEXMLFirmadoSinSobre[0];
 				A2FEFechaAlta = P003I2_A2FEFechaAlta[0];
 				A3FECabId = P003I2_A3FECabId[0];
-				A169EmpresaRUC = P003I2_A169EmpresaRUC[0];
 				new prcconvertirfechadateastringnum(context ).execute(  A7FEIDDocFchEmis, out  AV13FechaStr) ;
 				// Pattern CFE_ruc_date_type_series_number.xml. Each numeric Str pads to its width
 				// and Trim removes the padding, so RUC 210000000012, type 111, series "A" and
@@ -158,7 +157,6 @@ namespace GeneXus.Programs {
 				A157SobreId = P003I3_A157SobreId[0];
 				A169EmpresaRUC = P003I3_A169EmpresaRUC[0];
 				A195SobreXMLGenerado = P003I3_A195SobreXMLGenerado[0];
-				A169EmpresaRUC = P003I3_A169EmpresaRUC[0];
 				new prcconvertirfechadateastringnum(context ).execute(  A193SobreFecha, out  AV13FechaStr) ;
 				AV15archivo = "Sob_" + StringUtil.Trim( StringUtil.Str( A169EmpresaRUC, 12, 0)) + "_" + StringUtil.Trim( AV13FechaStr) + "_" + StringUtil.Trim( StringUtil.Str( A157SobreId, 10, 0)) + ".xml";
 				AV19Archivoadjunto = AV14diranexo + "\\" + AV15archivo;
@@ -177,7 +175,6 @@ namespace GeneXus.Programs {
 				A169EmpresaRUC = P003I4_A169EmpresaRUC[0];
 				A245SobreEEACKCFE = P003I4_A245SobreEEACKCFE[0];
 				n245SobreEEACKCFE = P003I4_n245SobreEEACKCFE[0];
-				A169EmpresaRUC = P003I4_A169EmpresaRUC[0];
 				new prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  AV13FechaStr) ;
 				// "ME_Sob_" and "M_Sob_" below both use the SobreEE id, so their different
 				// prefixes are all that keep the CFE acknowledgement apart from the envelope
@@ -199,7 +196,6 @@ namespace GeneXus.Programs {
 				A169EmpresaRUC = P003I5_A169EmpresaRUC[0];
 				A244SobreEEACKSobre = P003I5_A244SobreEEACKSobre[0];
 				n244SobreEEACKSobre = P003I5_n244SobreEEACKSobre[0];
-				A169EmpresaRUC = P003I5_A169EmpresaRUC[0];
 				new prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  AV13FechaStr) ;
 				AV15archivo = "M_Sob_" + StringUtil.Trim( StringUtil.Str( A169EmpresaRUC, 12, 0)) + "_" + StringUtil.Trim( AV13FechaStr) + "_" + StringUtil.Trim( StringUtil.Str( A236SobreEEId, 10, 0)) + ".xml";
 				AV19Archivoadjunto = AV14diranexo + "\\" + AV15archivo;
@@ -218,7 +214,6 @@ namespace GeneXus.Programs {
 				A169EmpresaRUC = P003I6_A169EmpresaRUC[0];
 				A196SobreEEXMLGenerado = P003I6_A196SobreEEXMLGenerado[0];
 				n196SobreEEXMLGenerado = P003I6_n196SobreEEXMLGenerado[0];
-				A169EmpresaRUC = P003I6_A169EmpresaRUC[0];
 				new prcconvertirfechadateastringnum(context ).execute(  A237SobreEEFecha, out  AV13FechaStr) ;
 				AV15archivo = "SobEE_" + StringUtil.Trim( StringUtil.Str( A169EmpresaRUC, 12, 0)) + "_" + StringUtil.Trim( AV13FechaStr) + "_" + StringUtil.Trim( StringUtil.Str( A236SobreEEId, 10, 0)) + ".xml";
 				AV19Archivoadjunto = AV14diranexo + "\\" + AV15archivo;
@@ -238,8 +233,6 @@ namespace GeneXus.Programs {
 				A169EmpresaRUC = P003I7_A169EmpresaRUC[0];
 				A216ResumenHistoricoXML = P003I7_A216ResumenHistoricoXML[0];
 				A215ResumenHisoricoSecuencia = P003I7_A215ResumenHisoricoSecuencia[0];
-				A169EmpresaRUC = P003I7_A169EmpresaRUC[0];
-				A214ResumenPendienteSecuencia = P003I7_A214ResumenPendienteSecuencia[0];
 				new prcconvertirfechadateastringnum(context ).execute(  A212ResumenPendienteFecha, out  AV13FechaStr) ;
 				// Pattern Rep_ruc_date_seq.xml, with the sequence trimmed from a width of 4, so
 				// sequence 3 gives "..._3.xml".
