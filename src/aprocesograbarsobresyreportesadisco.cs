@@ -269,7 +269,6 @@ namespace GeneXus.Programs {
 		public override void initialize( )
 		{
 			AV14diranexo = "";
-			scmdbuf = "";
 			P003I2_A1EmpresaId = new long[1] ;
 			P003I2_A7FEIDDocFchEmis = new DateTime[] {DateTime.MinValue} ;
 			P003I2_n7FEIDDocFchEmis = new bool[] {false} ;
@@ -372,7 +371,6 @@ namespace GeneXus.Programs {
 		private long A3FECabId ;
 		private long A157SobreId ;
 		private long A236SobreEEId ;
-		private string scmdbuf ;
 		private DateTime A7FEIDDocFchEmis ;
 		private DateTime A2FEFechaAlta ;
 		private DateTime A193SobreFecha ;
